@@ -318,6 +318,12 @@ using UnityEngine;
 			EnemyJump = 14					
 		}
 
+		public enum SceneName
+		{
+			MainMenuScene,
+			PlayScene
+		}
+
 		public enum RunningDirection:byte
 		{
 			Left = Constants.NUMBER_1,
