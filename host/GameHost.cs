@@ -67,6 +67,7 @@ public class GameHost
 	/// <summary>Clicks the newest active button whose name or label is NAME.</summary>
 	public bool Click (string name)
 	{
+		Frame ();	// as in Unity, objects made last frame have started before input reaches them
 		tk2dUIItem item = Engine.Objects.Where (g => g.activeInHierarchy).Reverse ()
 			.Select (g => g.GetComponent<tk2dUIItem> ())
 			.FirstOrDefault (i => i != null && i.enabled && (Matches (i.gameObject.name, name) || Matches (Label (i), name)));

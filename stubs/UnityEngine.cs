@@ -285,7 +285,7 @@ namespace UnityEngine
 		/// <summary>Starts a fresh engine: no objects, scenes, resources, time, input or quit request.</summary>
 		public static void Reset()
 		{
-			foreach (var g in objects.ToList()) g.destroyed = true;
+			foreach (var g in objects.ToList()) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
 			objects.Clear(); destroyQueue.Clear(); scenes.Clear(); pendingAwake.Clear();
 			building = 0; sceneToLoad = null; QuitRequested = false; LoadedScene = "";
 			Time.Reset(); Input.Reset(); Resources.Clear(); PlayerPrefs.Reload();
