@@ -22,5 +22,15 @@ public static class GameResources
 		Resources.RegisterPrefab (Constants.NOTIFICATION_PREFAB_PATH, MenuPrefabs.Notification);
 		Resources.RegisterPrefab (Constants.HELP_PREFAB_PATH, MenuPrefabs.Help);
 		Resources.RegisterPrefab (Constants.ALERT_DIALOG_PREFAB_PATH, MenuPrefabs.AlertDialog);
+		Resources.RegisterPrefab (Constants.ENEMY_PREFAB_PATH, PlayPrefabs.Enemy);
+		Resources.RegisterPrefab (Constants.PUASE_PREFAB_PATH, PlayPrefabs.Pause);
+		Resources.RegisterPrefab (Constants.RESULT_PREFAB_PATH, PlayPrefabs.Result);
+		Resources.RegisterPrefab (Constants.COMBO_PREFAB_PATH, PlayPrefabs.Combo);
+		Resources.RegisterPrefab (Constants.CRITICAL_PREFAB_PATH, PlayPrefabs.CriticalStrike);
+		Resources.RegisterPrefab (Constants.TELEPORT_PREFAB_PATH, PlayPrefabs.TeleportEffect);
+		Resources.RegisterPrefab (Constants.NEW_SUPER_POWER_PREFAB_PATH, PlayPrefabs.SuperPowerPlayer);
+		Resources.RegisterPrefab (Constants.INAPP_UIROOT_PREFAB_PATH, ShopPrefabs.Shop);
+		Resources.RegisterPrefab (Constants.FRIEND_UIROOT_PREFAB_PATH, FriendsPrefabs.FriendsScreen);
+		Resources.RegisterPrefab (Constants.FRIEND_ITEM_PREFAB_PATH, FriendsPrefabs.FriendItem);
 	}
 }

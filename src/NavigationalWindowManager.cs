@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The scene-change overlay and the loading window, found again by their clone names. Both are kept
-/// across scene loads so the next scene can hide them.
+/// The scene-change overlay and the loading window, found again by their clone names.
 /// </summary>
 public static class NavigationalWindowManager
 {
@@ -28,6 +27,6 @@ public static class NavigationalWindowManager
 
 	private static void Show (string prefabPath, string cloneName)
 	{
-		Object.DontDestroyOnLoad (Utils.CreateGameObjectIfNotExist (prefabPath, cloneName, Vector3.zero));
+		Utils.CreateGameObjectIfNotExist (prefabPath, cloneName, Vector3.zero);
 	}
 }

@@ -14,6 +14,7 @@ public static class MenuPrefabs
 	public static void Window (GameObject root, string text)
 	{
 		Builder.Text (root, "WindowText", text);
+		root.AddComponent<DontDestroyHandler> ();
 	}
 
 	public static void Notification (GameObject root)
