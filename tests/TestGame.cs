@@ -28,6 +28,8 @@ public class TestGame
 		}
 		typeof (GameState).GetField ("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue (null, null);
 		Constants.isSuperUser = false;
+		// The game's own rolls, seeded so each run of a test meets the same enemies.
+		typeof (Utils).GetField ("rnd", BindingFlags.Static | BindingFlags.NonPublic).SetValue (null, new System.Random (7));
 		Debug.Output = output;
 		Host.Start ();
 	}
@@ -46,6 +48,23 @@ public class TestGame
 	public string Look () => Host.Look ();
 
 	public static TestGame AtMainMenu (bool restart = false) => new TestGame (restart).Do ("wait 9");
+
+	public static TestGame InRound (string difficulty = "Easy") => AtMainMenu ().Do ("click Play", "click " + difficulty, "wait 0.1");
+
+	public static EnemyObjectHandler[] Enemies => UnityEngine.Object.FindObjectsOfType<EnemyObjectHandler> ();
+
+	/// <summary>Lets the round run until an enemy fits, at most a minute.</summary>
+	public EnemyObjectHandler WaitForEnemy (Func<EnemyObjectHandler, bool> fits)
+	{
+		for (int i = 0; i < 600; i++) {
+			EnemyObjectHandler enemy = Array.Find (Enemies, e => !e.IsDying && fits (e));
+			if (enemy != null) {
+				return enemy;
+			}
+			Do ("wait 0.1");
+		}
+		throw new Xunit.Sdk.XunitException ("no such enemy");
+	}
 
 	public static GameObject Find (string name) => GameObject.Find (name);
 	public static T Find<T> (string name) where T : Component => GameObject.Find (name)?.GetComponent<T> ();
