@@ -203,7 +203,7 @@ public class PlayerObjectHandler : MonoBehaviour {
         enemySliceObj = enemySlicer;
         ShowPLayerDisappear();
         StopMovingDownAnim();
-		Invoke ("ShowPlayerToSlice", 0.15f);
+		Invoke ("StartFastTeleportEffect", 0.15f);
 	}
 
     public void PlayNewPurakTeleportAnim(Vector3 targetPos)
