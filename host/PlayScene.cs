@@ -107,8 +107,10 @@ public static class PlayScene
 		Builder.Set (hud, "currentScore", Builder.Text (h, "Score"));
 		Builder.Set (hud, "healthCounter", Builder.Text (h, "Lives"));
 		Builder.Set (hud, "spCounter", Builder.Text (h, "SuperPowers"));
-		GameObject indicator = Builder.Child (h, "SuperPowerIndicator");
-		Builder.Set (play, "superPowerButtonItem", Builder.Button (indicator, "PowerButton", root, "OnPowerBtnClick", "Power"));
-		Builder.Set (hud, "superPowerIndicator", indicator);
+		// The power button is the super-power indicator itself, so the HUD shows it again whenever
+		// the meter fills.
+		tk2dUIItem power = Builder.Button (h, "PowerButton", root, "OnPowerBtnClick", "Power");
+		Builder.Set (play, "superPowerButtonItem", power);
+		Builder.Set (hud, "superPowerIndicator", power.gameObject);
 	}
 }

@@ -58,7 +58,12 @@ namespace UnityEngine
 		public static string loadedLevelName => Engine.LoadedScene;
 		/// <summary>Loads the scene at the end of the frame, as Unity does.</summary>
 		public static void LoadLevel(string name) => Engine.RequestScene(name);
-		public static void Quit() { Debug.Log("Application.Quit"); Engine.QuitRequested = true; }
+		public static void Quit()
+		{
+			Debug.Log("Application.Quit");
+			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>()) Engine.Message(b, "OnApplicationQuit");
+			Engine.QuitRequested = true;
+		}
 		public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
 	}
 
