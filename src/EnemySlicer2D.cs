@@ -119,7 +119,7 @@ public class EnemySlicer2D : MonoBehaviour
 	{
 		int kills = 0;
 		foreach (EnemyObjectHandler enemy in playScreen.RunningObjParent.GetComponentsInChildren<EnemyObjectHandler> ()) {
-			if (!enemy.IsDying && Vector3.Distance (enemy.transform.position, player.transform.position) <= swordReach
+			if (Vector3.Distance (enemy.transform.position, player.transform.position) <= swordReach
 				&& enemy.PlayDieAnimation (Constants.ENEMY_BODY_TAG, true)) {
 				kills++;
 			}
