@@ -67,7 +67,7 @@ public class EnemySlicer2D : MonoBehaviour
 					: hit.tag == Constants.ENEMY_BODY_TAG ? Constants.PlayerAnimEnum.GunBodyShot : Constants.PlayerAnimEnum.GunLegShot;
 			}
 			player.PlayAttacKAnim (anim, enemy.gameObject);
-			enemy.PlayDieAnimation (hit.tag);
+			enemy.PlayDieAnimation (hit.tag, false, enemy.gameObject);
 			return;
 		}
 		player.PlayNewPurakTeleportAnim (point);
@@ -108,7 +108,7 @@ public class EnemySlicer2D : MonoBehaviour
 		int kills = 0;
 		foreach (RaycastHit2D hit in hits) {
 			EnemyObjectHandler enemy = LivingEnemy (hit.collider);
-			if (enemy != null && enemy.PlayDieAnimation (hit.collider.tag, true)) {
+			if (enemy != null && enemy.PlayDieAnimation (hit.collider.tag, true, enemy.gameObject)) {
 				kills++;
 			}
 		}
@@ -120,7 +120,7 @@ public class EnemySlicer2D : MonoBehaviour
 		int kills = 0;
 		foreach (EnemyObjectHandler enemy in playScreen.RunningObjParent.GetComponentsInChildren<EnemyObjectHandler> ()) {
 			if (Vector3.Distance (enemy.transform.position, player.transform.position) <= swordReach
-				&& enemy.PlayDieAnimation (Constants.ENEMY_BODY_TAG, true)) {
+				&& enemy.PlayDieAnimation (Constants.ENEMY_BODY_TAG, true, enemy.gameObject)) {
 				kills++;
 			}
 		}

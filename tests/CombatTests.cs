@@ -40,6 +40,21 @@ public class CombatTests
 	}
 
 	[Fact]
+	public void AnEnemyShotNearTheGateStopsAndCountsAsAKill ()
+	{
+		TestGame game = Round ();
+		EnemyObjectHandler enemy = game.WaitForEnemy (e => e.transform.position.y < -400 && Math.Abs (e.transform.position.x) is > 200 and < 350);
+		float health = State.CurrentVillageHealth;
+		game.Do ("tap " + At (enemy, 20));
+		float x = enemy.transform.position.x;
+		game.Do ("wait 0.3");
+		Assert.Equal (x, enemy.transform.position.x);
+		game.Do ("wait 1");
+		Assert.Equal (1, State.CurrentEnemyKilled);
+		Assert.Equal (health, State.CurrentVillageHealth);
+	}
+
+	[Fact]
 	public void ADyingEnemyIsNotKilledTwice ()
 	{
 		TestGame game = Round ();
