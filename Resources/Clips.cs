@@ -18,10 +18,6 @@ public static class Clips
 		// The super-power clip's frame events: spark on (10) and off (26), lighting (40), kill (42).
 		library.clips [Array.FindIndex (library.clips, c => c.name == "SPAnim")] = tk2dSpriteAnimationClip.Create ("SPAnim", 50,
 			tk2dSpriteAnimationClip.WrapMode.Once, 30, (10, 10), (26, 26), (40, 40), (42, 42));
-		// A super-power hop's teleport clip outlasts the hop (at most 0.42 s), so the hop's sword
-		// clip replaces it before it ends; its end would start the same hop again.
-		library.clips [Array.FindIndex (library.clips, c => c.name == "Telepot")] = tk2dSpriteAnimationClip.Create ("Telepot", 18,
-			tk2dSpriteAnimationClip.WrapMode.Once);
 		return library;
 	}
 

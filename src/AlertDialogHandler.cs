@@ -55,6 +55,8 @@ public class AlertDialogHandler : BaseScreen
 
     public override void onDestroy()
     {
+        // This mirrors the += 600 in onInitialize, however the dialog is destroyed.
+        rootYPos -= 600;
         camDepth--;
     }
 
@@ -64,9 +66,6 @@ public class AlertDialogHandler : BaseScreen
 
     private void CloseDialog()
     {        
-        // This must mirror the += 600 in onInitialize. A dialog destroyed without going through
-        // here leaves the offset raised.
-        rootYPos -= 600;
         Destroy(gameObject);
     }
 

@@ -102,9 +102,9 @@ public class CustomSoundManager : SingletonMonoBehaviour<CustomSoundManager>
 							
 	public void playBackGroundMusicWithClip(AudioClip clip, AudioSource aSource)
 	{
-		// A clip is only swapped when the source already has one and the names differ. The same
-		// clip keeps playing uninterrupted.
-		if (aSource.clip != null && !clip.name.Equals (aSource.clip.name))
+		// A clip is swapped in when the source has none or one of another name. The same clip
+		// keeps playing uninterrupted.
+		if (aSource.clip == null || !clip.name.Equals (aSource.clip.name))
 		{
 			aSource.Stop ();
 			aSource.clip = clip;
@@ -131,7 +131,7 @@ public class CustomSoundManager : SingletonMonoBehaviour<CustomSoundManager>
 		if (clip != null)
         {
             // This returns early so a request for the clip already playing does not restart it.
-            if (clip.name.Equals(aSource.clip.name) && aSource.isPlaying)
+            if (aSource.clip != null && clip.name.Equals(aSource.clip.name) && aSource.isPlaying)
             {
                 return;
             }
@@ -288,7 +288,7 @@ public class CustomSoundManager : SingletonMonoBehaviour<CustomSoundManager>
 	
 	public void resumeMusic()
 	{		
-		if (!source.isPlaying)
+		if (isMusicOn && !source.isPlaying)
 		{
 			source.Play ();
 		}
@@ -313,7 +313,8 @@ public class CustomSoundManager : SingletonMonoBehaviour<CustomSoundManager>
 	public void setMusicVolume(float vol)
 	{
 		// Values above 1 clamp to 1. At or below 0.001 the volume floors at 0.001 and music
-		// pauses. isPause records that pause, so raising the volume resumes playback.
+		// pauses. isPause records that pause, so raising the volume resumes playback when music
+		// is on.
 		if (vol > 1)
 		{
 			if (isPause)

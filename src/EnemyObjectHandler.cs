@@ -238,7 +238,7 @@ public class EnemyObjectHandler : MonoBehaviour {
     /// dying or the hit was absorbed. A sword hit delays the clip by attackDelay (0.2 s).
     /// </summary>
     public bool PlayDieAnimation(string objTag, bool isAttackedBySowrd = false,GameObject parent = null) {
-        if (isEnemyWithSowrd && hitCount < 0) {
+        if (isEnemyWithSowrd && hitCount < 1) {
             hitCount++;
             if(bloodSplater != null) {
                 bloodSplater.SetActive(true);

@@ -5,6 +5,10 @@ public class ExtraGameManager : SingletonMonoBehaviour<ExtraGameManager>
     // This is for Initialiuzation
     private ExtraGameManager()
     {
+    }
+    // Screen may not be read in a MonoBehaviour constructor, so the size is set on Awake.
+    private void Awake()
+    {
         SetAsstesSize();
 
     }

@@ -57,7 +57,6 @@ public class FriendItemHandler : MonoBehaviour
 	}
 
 	public void MakeBGPixelPerfect(){
-		shouldShow = false;
 		if (shouldShow) {
 			bg.MakePixelPerfect ();
 			shouldShow = false;
@@ -110,6 +109,7 @@ public class FriendItemHandler : MonoBehaviour
 		{
 			Debug.Log(www.error);
 		}
+		www.Dispose();
 	}
 
 	public void FriendPictureCallback(Texture texture){

@@ -187,8 +187,8 @@ public class PlayScreen : BaseScreen
 			{
 				FingerPressObj.SetActive(false);
 				// The flag is cleared before the power fires, so further Updated events in the
-				// same hold cannot fire it twice.
-				if(isSuperPowercreated)
+				// same hold cannot fire it twice. With no power stored, nothing freezes or fires.
+				if(isSuperPowercreated && !currentGameState.IsSPCounterEmpty)
 				{
 					isSuperPowercreated = false;
 					sowrdProgressBar.Value =0;

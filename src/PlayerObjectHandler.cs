@@ -265,6 +265,8 @@ public class PlayerObjectHandler : MonoBehaviour {
 		teleportPos = targetPos;
         // Makes StartTeleportEffect continue with OnSPStepComplete instead of ShowPlayer.
         callBackFunc = "OnSPStepComplete";
+		// The sword action left StartTeleportSuperPowerStep here; the teleport clip hides the hero.
+		tk2dSpriteAnimator.AnimationCompleted = OnAnimComplete;
 		PlayAnim (Constants.PlayerAnimEnum.Telepot);
 		Invoke ("StartTeleportEffect",0.15f);
 	}

@@ -58,6 +58,7 @@ public class RunningObjSpawner : MonoBehaviour {
             InvokeRepeating("SpawnRandomRunningObj", currentState.CurrentCoolDownTime,
                                currentState.CurrentFreqTime);
             PrintCurrentDiffculty();
+            return;
         }
         
         // Spawns CurrentEnemyFreq enemies every tick.

@@ -151,5 +151,10 @@ public class VItem
 
 	}
 
+	public override int GetHashCode ()
+	{
+		return Utils.GetItemImageNameString (this.StoreId, this.CatId, this.Id).GetHashCode ();
+	}
+
 
 }

@@ -271,6 +271,7 @@ namespace UnityEngine
 		public Texture2D texture;
 		public bool isDone = true;
 		public WWW(string url) { this.url = url; error = "No network (WWW stand-in): " + url; }
+		public void Dispose() { }
 	}
 
 	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }

@@ -70,7 +70,7 @@ public class CombatTests
 		TestGame game = Round ();
 		// Two enemies far enough from the gate to die before they would reach it.
 		Func<EnemyObjectHandler, bool> far = e => Math.Abs (e.transform.position.x) is > 550 and < 900;
-		Func<EnemyObjectHandler, EnemyObjectHandler, bool> pair = (e, o) => !o.IsDying && far (o)
+		Func<EnemyObjectHandler, EnemyObjectHandler, bool> pair = (e, o) => !o.IsDying && TestGame.Plain (o) && far (o)
 			&& Math.Abs (o.transform.position.x - e.transform.position.x) > 100;
 		EnemyObjectHandler first = game.WaitForEnemy (e => far (e) && Array.Exists (TestGame.Enemies, o => pair (e, o)));
 		EnemyObjectHandler second = Array.Find (TestGame.Enemies, o => pair (first, o));
@@ -92,7 +92,7 @@ public class CombatTests
 	public void ASingleSwordKillMakesNoCombo ()
 	{
 		TestGame game = Round ();
-		EnemyObjectHandler enemy = game.WaitForEnemy (e => e.transform.position.y < -400);
+		EnemyObjectHandler enemy = game.WaitForEnemy (e => e.transform.position.y < -440);
 		Vector3 p = enemy.transform.position;
 		game.Do ("swipe " + (p.x - 60) + " " + (p.y + 20) + " " + (p.x + 60) + " " + (p.y + 20), "wait 0.5");
 		Assert.True (enemy.IsDying);

@@ -43,6 +43,9 @@ public class MainMenuTests
 		Assert.False (CustomSoundManager.Instance.isMusicOn);
 		Assert.False (CustomSoundManager.Instance.isSFXOn);
 		Assert.False (CustomSoundManager.Instance.GetComponent<AudioSource> ().isPlaying);
+		CustomSoundManager.Instance.setMusicVolume (0);
+		CustomSoundManager.Instance.setMusicVolume (0.5f);
+		Assert.False (CustomSoundManager.Instance.GetComponent<AudioSource> ().isPlaying);
 
 		game = TestGame.AtMainMenu (restart: true).Do ("click Settings");
 		Assert.Contains ("[toggle] MusicToggle: off", game.Look ());
@@ -51,6 +54,15 @@ public class MainMenuTests
 
 		game.Do ("click MusicToggle");
 		Assert.True (CustomSoundManager.Instance.GetComponent<AudioSource> ().isPlaying);
+
+		// Music handed to a source that has no clip yet.
+		AudioClip music = Resources.Load<AudioClip> ("Sounds/BgSound");
+		AudioSource fresh = new GameObject ("Fresh").AddComponent<AudioSource> ();
+		CustomSoundManager.Instance.playBackGroundMusicWithClip (music, fresh);
+		Assert.True (fresh.isPlaying);
+		fresh = new GameObject ("Fresh").AddComponent<AudioSource> ();
+		CustomSoundManager.Instance.playBackGroundMusicWithFileName ("Sounds/BgSound", fresh);
+		Assert.True (fresh.isPlaying);
 	}
 
 	[Fact]

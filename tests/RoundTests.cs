@@ -28,10 +28,10 @@ public class RoundTests
 		Assert.Equal (2, TestGame.Enemies.Length);
 
 		State.CurrentEnemyKilled = State.CurrentWaveCount;
+		int spawned = State.CurrentEnemyCounter;
 		game.Do ("wait 1.5");
 		Assert.Equal (2, State.CurrentEnemyFreq);
 		Assert.Equal (30, State.CurrentWaveCount);
-		int spawned = State.CurrentEnemyCounter;
 		game.Do ("wait 2.8");
 		Assert.Equal (spawned, State.CurrentEnemyCounter);
 		game.Do ("wait 0.2");

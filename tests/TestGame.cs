@@ -53,11 +53,14 @@ public class TestGame
 
 	public static EnemyObjectHandler[] Enemies => UnityEngine.Object.FindObjectsOfType<EnemyObjectHandler> ();
 
-	/// <summary>Lets the round run until an enemy fits, at most a minute.</summary>
+	/// <summary>An enemy that one hit kills: a sword enemy (scaled 1.2) takes the first hit.</summary>
+	public static bool Plain (EnemyObjectHandler e) => e.transform.localScale.x < 1.2f;
+
+	/// <summary>Lets the round run until a plain enemy fits, at most a minute.</summary>
 	public EnemyObjectHandler WaitForEnemy (Func<EnemyObjectHandler, bool> fits)
 	{
 		for (int i = 0; i < 600; i++) {
-			EnemyObjectHandler enemy = Array.Find (Enemies, e => !e.IsDying && fits (e));
+			EnemyObjectHandler enemy = Array.Find (Enemies, e => !e.IsDying && Plain (e) && fits (e));
 			if (enemy != null) {
 				return enemy;
 			}
