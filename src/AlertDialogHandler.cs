@@ -46,11 +46,11 @@ public class AlertDialogHandler : BaseScreen
         middleutton.OnClick += OnMiddleBtnClickListner;
         cam.GetComponent<Camera>().depth = camDepth++;
 
-        Vector3 vv = gameObject.transform.localPosition;
+        Vector3 localPos = gameObject.transform.localPosition;
         // Each dialog sits 600 units above the previous one so stacked dialogs do not overlap. The
         // first one lands at y 6600.
         rootYPos += 600;
-        gameObject.transform.localPosition = new Vector3(vv.x, rootYPos, vv.z);
+        gameObject.transform.localPosition = new Vector3(localPos.x, rootYPos, localPos.z);
     }
 
     public override void onDestroy()

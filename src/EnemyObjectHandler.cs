@@ -9,7 +9,6 @@ using UnityEngine;
 /// </summary>
 public class EnemyObjectHandler : MonoBehaviour {
 
-    private static Dictionary<string, int> cv;
     [SerializeField]
     private tk2dSpriteAnimator tk2dSpriteAnimator;
 

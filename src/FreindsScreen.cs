@@ -149,8 +149,6 @@ public class FreindsScreen : BaseScreen{
 
 	IEnumerator LoadFriendsScoreThread(){
 		int index = 0;
-		float y = 0;
-		float w = 0.2f;
 
 		tk2dUILayout layout = null;
 		for (int i = 0; i < GameState.Instance.FriendsListData.data.Count; ++i) {

@@ -112,7 +112,7 @@ public class MainMenuScreen : BaseScreen {
 	private void LeaderBoardBtnListner() {
 		// Unlike the shop and help windows, this goes through CreateGameObject with no existence
 		// check, so each tap makes a new instance.
-		GameObject gameObj = Utils.CreateGameObject ("Prefabs/FreindsUIRoot", new Vector3 (14000, 14000, 14000));
+		Utils.CreateGameObject ("Prefabs/FreindsUIRoot", new Vector3 (14000, 14000, 14000));
 
 	}
 

@@ -92,8 +92,8 @@ public class PlayScreen : BaseScreen
 		
 		FingerPressObj.SetActive(false);
 		sowrdProgressBar.Value = 0;
-		((UnityEngine.Component)sowrdProgressBar).gameObject.SetActive(false);
-        ((UnityEngine.Component)bloodSplatterItem).gameObject.SetActive(false);
+		sowrdProgressBar.gameObject.SetActive(false);
+        bloodSplatterItem.gameObject.SetActive(false);
 	}
 
 	public override void onDestroy ()
@@ -107,7 +107,7 @@ public class PlayScreen : BaseScreen
         if (currentGameState.CurrentsuperPower < 100)
 		{
             FingerPressObj.SetActive(false);
-            ((UnityEngine.Component)sowrdProgressBar).gameObject.SetActive(false);
+            sowrdProgressBar.gameObject.SetActive(false);
 		}
         // The flag makes the extra-life prompt run once per death rather than every frame.
         if (currentGameState.IsHealthEmpty && !currentGameState.IsCurrentResulScreenShown)
@@ -159,7 +159,6 @@ public class PlayScreen : BaseScreen
             if (stationaryFingerIndex != -1) // Already have a stationary finger.
                 return;
 			
-			GameObject selectedObject = e.Selection;  // Store current selection.
 			stationaryFingerIndex = e.Finger.Index;  // Remember finger index.
         }
         else if (e.Phase == FingerMotionPhase.Updated)
@@ -175,7 +174,7 @@ public class PlayScreen : BaseScreen
 			{
 				isSuperPowercreated = true;	
 				sowrdProgressBar.Value = 0;					
-				((UnityEngine.Component)sowrdProgressBar).gameObject.SetActive(true);
+				sowrdProgressBar.gameObject.SetActive(true);
 				sowrdProgressBar.IsVertical = true;
 			}
 			// Charge ratio counts only time held past the delay. With chargeDelay 0.1 and
@@ -193,7 +192,7 @@ public class PlayScreen : BaseScreen
 					isSuperPowercreated = false;
 					sowrdProgressBar.Value =0;
 					pauseButtonItem.gameObject.SetActive(false);
-					((UnityEngine.Component)sowrdProgressBar).gameObject.SetActive(false);
+					sowrdProgressBar.gameObject.SetActive(false);
 					FreezeAllEnemiesAnim();
                     ActivateNewSuperPower();
 				}
@@ -206,7 +205,6 @@ public class PlayScreen : BaseScreen
         {
 			if(e.Finger.Index == stationaryFingerIndex)
 			{
-				float elapseTime = e.ElapsedTime;
 				stationaryFingerIndex = -1;
 			}
 			
@@ -216,7 +214,7 @@ public class PlayScreen : BaseScreen
 			{
 				IsSuperPowercreated = false;
 				sowrdProgressBar.Value =0;
-				((UnityEngine.Component)sowrdProgressBar).gameObject.SetActive(false);
+				sowrdProgressBar.gameObject.SetActive(false);
 				
 			}
         }
@@ -240,9 +238,9 @@ public class PlayScreen : BaseScreen
 	void FreezeAllEnemiesAnim ()
 	{
 		IsSuperPowerRunning = true;
-		RunningObjSpawner runningObjSpawner = ((Component)runningObjParent).GetComponent<RunningObjSpawner>();
+		RunningObjSpawner runningObjSpawner = runningObjParent.GetComponent<RunningObjSpawner>();
 		runningObjSpawner.EnableSpawning(false);
-		EnemyObjectHandler[] allEnemies = ((Component)runningObjParent).GetComponentsInChildren<EnemyObjectHandler>();
+		EnemyObjectHandler[] allEnemies = runningObjParent.GetComponentsInChildren<EnemyObjectHandler>();
 		foreach (EnemyObjectHandler enemyObj in allEnemies)
 		{
 			enemyObj.StopAnimation(true);
@@ -317,9 +315,9 @@ public class PlayScreen : BaseScreen
 
 	void KillAllEnemies ()
 	{
-		RunningObjSpawner runningObjSpawner = ((Component)runningObjParent).GetComponent<RunningObjSpawner>();
+		RunningObjSpawner runningObjSpawner = runningObjParent.GetComponent<RunningObjSpawner>();
 		runningObjSpawner.EnableSpawning(false);
-		EnemyObjectHandler[] allEnemies = ((Component)runningObjParent).GetComponentsInChildren<EnemyObjectHandler>();
+		EnemyObjectHandler[] allEnemies = runningObjParent.GetComponentsInChildren<EnemyObjectHandler>();
 		foreach (EnemyObjectHandler enemyObj in allEnemies)
 		{
 			enemyObj.PlayDieAnimationWithSuperPower();

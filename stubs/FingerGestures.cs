@@ -16,7 +16,6 @@ public class FingerMotionEvent
 {
 	public FingerMotionPhase Phase;
 	public float ElapsedTime;
-	public GameObject Selection;
 	public FingerGestures.Finger Finger;
 }
 
