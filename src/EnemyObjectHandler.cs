@@ -72,12 +72,12 @@ public class EnemyObjectHandler : MonoBehaviour {
 
         // set animation
         if (animType > 8) {
-            animNumber = 2;
+            animNumber = (byte)Constants.EnemyAnimEnum.EnemySowrdRun;
             isEnemyWithSowrd = true;
             transform.localScale = new Vector3(1.2f, 1.2f, 1);
             animatorObj.enabled = false;
         } else if (animType > 4) {
-            animNumber = 1;
+            animNumber = (byte)Constants.EnemyAnimEnum.EnemySimpleRun;
             animatorObj.enabled = false;
             transform.localScale = new Vector3(1.1f, 1.1f, 1);
         } else {
@@ -128,7 +128,7 @@ public class EnemyObjectHandler : MonoBehaviour {
         }
 
         currentState.CurrentEnemyKilled++;
-        currentState.CurrentScore += 1;
+        currentState.CurrentScore += Constants.ENEMY_KILL_SCORE;
         if (!isDyingBySuperPower) {
             currentState.CurrentsuperPower += currentState.CurrentSuperPowerFreq;
         }
@@ -282,10 +282,10 @@ public class EnemyObjectHandler : MonoBehaviour {
         switch (objTag) {
             case "EnemyHead":
                 if (isAttackedBySowrd) {
-                    currentState.CurrentScore += 2;
+                    currentState.CurrentScore += Constants.ENEMY_HEAD_KILL_SCORE;
                     PlayAnimWithCallBack(isEnemyWithSowrd ? Constants.EnemyAnimEnum.EnemySowrdHeadKill : Constants.EnemyAnimEnum.EnemyHeadChop, onEnemyKilled);
                 } else {
-                    currentState.CurrentScore += 1;
+                    currentState.CurrentScore += Constants.ENEMY_HEAD_SHOTL_SCORE;
                     PlayAnimWithCallBack(isEnemyWithSowrd ? Constants.EnemyAnimEnum.EnemySowrdHeadKill : Constants.EnemyAnimEnum.EnemyHeadKill, onEnemyKilled);
                 }
 

@@ -233,28 +233,28 @@ public class GameState  {
 		// Any other value leaves the previous settings unchanged.
 		switch (diffENum) {
 		case Constants.GameDifficulty.Easy:
-			CurrentEnemyFreq = 1;
-			CurrentFreqTime = 1.5f;
-			CurrentWaveCount = 10;
-			CurrentEnemyDamage = 3;
-			CurrentCoolDownTime = 3;
-			CurrentSuperPowerFreq = 5;
+			CurrentEnemyFreq = Constants.EASY_ENEMY_FREQ;
+			CurrentFreqTime = Constants.EASY_ENEMY_FREQ_TIME;
+			CurrentWaveCount = Constants.EASY_NEXT_WAVE;
+			CurrentEnemyDamage = Constants.EASY_ENEMY_DAMAGE;
+			CurrentCoolDownTime = Constants.EASY_COOL_DOWN_TIME;
+			CurrentSuperPowerFreq = Constants.EASY_SUPER_POWER_SCORE;
 			break;
 		case Constants.GameDifficulty.Normal:
-			CurrentEnemyFreq = 1;
-			CurrentFreqTime = 1.2f;
-			CurrentWaveCount = 10;
-			CurrentEnemyDamage = 5;
-			CurrentCoolDownTime = 5;
-			CurrentSuperPowerFreq = 2;
+			CurrentEnemyFreq = Constants.NORMAL_ENEMY_FREQ;
+			CurrentFreqTime = Constants.NORMAL_ENEMY_FREQ_TIME;
+			CurrentWaveCount = Constants.NORMAL_NEXT_WAVE;
+			CurrentEnemyDamage = Constants.NORMAL_ENEMY_DAMAGE;
+			CurrentCoolDownTime = Constants.NORMAL_COOL_DOWN_TIME;
+			CurrentSuperPowerFreq = Constants.NORMAL_SUPER_POWER_SCORE;
 			break;
 		case Constants.GameDifficulty.Hard:
-			CurrentEnemyFreq = 1;
-			CurrentFreqTime = 1.0f;
-			CurrentWaveCount = 10;
-			CurrentEnemyDamage = 7;
-			CurrentCoolDownTime = 7;
-			CurrentSuperPowerFreq = 5;
+			CurrentEnemyFreq = Constants.HARD_ENEMY_FREQ;
+			CurrentFreqTime = Constants.HARD_ENEMY_FREQ_TIME;
+			CurrentWaveCount = Constants.HARD_NEXT_WAVE;
+			CurrentEnemyDamage = Constants.HARD_ENEMY_DAMAGE;
+			CurrentCoolDownTime = Constants.HARD_COOL_DOWN_TIME;
+			CurrentSuperPowerFreq = Constants.HARD_SUPER_POWER_SCORE;
 			break;
 		default:
 			break;

@@ -27,10 +27,10 @@ public class InappScreen : MonoBehaviour{
 		currentGameState = GameState.Instance;
 
 		// Price and quantity labels are fixed text, not read from the store.
-		healthDollerCount.text = "1.43";
-		healthCount.text = (10).ToString();
-		SPDollerCount.text = "1.00";
-		SPCount.text = (10).ToString();
+		healthDollerCount.text = Constants.HEALTH_DOLLAR_PRICE;
+		healthCount.text = Constants.HEALTH_INAPP_AWARD.ToString();
+		SPDollerCount.text = Constants.SP_DOLLAR_PRICE;
+		SPCount.text = Constants.SP_INAPP_AWARD.ToString();
 		restoreAdsButton.SetActive (false);
 
 		if (GameState.Instance.isAdRmoved) {
